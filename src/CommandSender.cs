@@ -21,10 +21,10 @@ namespace AnalogScope {
             // These flags pick a different register bank: +5000 for little endian and +2000 for
             // low byte first, and both can apply together. The total is cast to ushort when the
             // frame is built.
-            if(Globals.Endian == Globals.ENDIAN.LITTLE) {
+            if(Globals.Endian != Endian.BigEndian) {
                 offset += 5000;
             }
-            if (Globals.ByteOrder == Globals.FIRST_BYTE.LOW) {
+            if (Globals.ByteOrder != ByteOrder.Byte) {
                 offset += 2000;
             }
 
@@ -48,10 +48,10 @@ namespace AnalogScope {
                 return CommandModbus.RESPONSE_CODE.NONE;
             }
 
-            if (Globals.Endian == Globals.ENDIAN.LITTLE) {
+            if (Globals.Endian != Endian.BigEndian) {
                 offset += 5000;
             }
-            if (Globals.ByteOrder == Globals.FIRST_BYTE.LOW) {
+            if (Globals.ByteOrder != ByteOrder.Byte) {
                 offset += 2000;
             }
 
@@ -75,10 +75,10 @@ namespace AnalogScope {
 				return CommandModbus.RESPONSE_CODE.NONE;
 			}
 			
-			if (Globals.Endian == Globals.ENDIAN.LITTLE) {
+			if (Globals.Endian != Endian.BigEndian) {
 				offset += 5000;
 			}
-			if (Globals.ByteOrder == Globals.FIRST_BYTE.LOW) {
+			if (Globals.ByteOrder != ByteOrder.Byte) {
 				offset += 2000;
 			}
 			
