@@ -593,8 +593,7 @@ namespace AnalogScope
             {
                 return;
             }
-            // The event token below is taken from the value argument.
-            CommandModbus.RESPONSE_CODE result = m_commandSender.WriteSingleCoil(m_nodeAddress, 18, true);
+            CommandModbus.RESPONSE_CODE result = m_commandSender.WriteSingleCoil(m_nodeAddress, 18, value.Value);
             if (result == CommandModbus.RESPONSE_CODE.SUCCESS)
             {
                 MsgCommand cmd = new MsgCommand
