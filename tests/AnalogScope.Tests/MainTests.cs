@@ -16,8 +16,14 @@ public class MainTests
         FormMain form = null;
         Assert.True(Ui.Until(() => (form = Application.OpenForms.OfType<FormMain>().FirstOrDefault()) != null && form.Visible));
         Assert.Equal(new[] { "Setup", "Scaling", "Vendor", "Vendor(I)" }, ((TabControl)Ui.Find(form, "tabControl")).TabPages.Cast<TabPage>().Select(p => p.Text));
+        // As when the jig was connected: closing saves it, and the references that the vendor
+        // pages load at the next start keep their values.
+        var settings = AnalogScope.Properties.Settings.Default;
+        settings.FtdiDeviceName = "analogscope-jig";
         form.Invoke(new MethodInvoker(form.Close));
         Assert.True(main.Join(5000));
+        settings.Reload();
+        Assert.Equal(new[] { "analogscope-jig", "10", "20" }, new[] { settings.FtdiDeviceName, settings.RefVolt_0, settings.RefmA_0 });
     }
 
     [Fact]
