@@ -8,11 +8,11 @@ namespace AnalogScope
     /// </summary>
     public partial class UserControlMonitor : UserControl, IF_Monitor
     {
-        SendCommand_modbus m_sendCommand;
         ReceiveCommand m_receiveCommand;
+        Func<bool>[] m_reads;
 
         /// <summary>
-        /// In the order of the SendGet*Data reads that the timer calls.
+        /// In the order of the SendGet*Data reads in m_reads, which the timer calls.
         /// </summary>
         static readonly string[] VIEW_MODES = { "inst", "avrg", "max", "min", "abs_max", "abs_min", "avrg_last", "max_last", "min_last", "abs_max_last", "abs_min_last" };
 
@@ -27,7 +27,13 @@ namespace AnalogScope
 
         public SendCommand_modbus SendCommand
         {
-            set { m_sendCommand = value; }
+            set
+            {
+                m_reads = new Func<bool>[] {
+                    value.SendGetInstData, value.SendGetAvrgData, value.SendGetMaxData, value.SendGetMinData,
+                    value.SendGetAbsMaxData, value.SendGetAbsMinData, value.SendGetAvrg_Last_Data, value.SendGetMax_Last_Data,
+                    value.SendGetMin_Last_Data, value.SendGetAbsMax_Last_Data, value.SendGetAbsMin_Last_Data };
+            }
         }
 
         public ReceiveCommand ReceiveCommand
@@ -84,11 +90,7 @@ namespace AnalogScope
         {
             try
             {
-                Func<bool>[] reads = {
-                    m_sendCommand.SendGetInstData, m_sendCommand.SendGetAvrgData, m_sendCommand.SendGetMaxData, m_sendCommand.SendGetMinData,
-                    m_sendCommand.SendGetAbsMaxData, m_sendCommand.SendGetAbsMinData, m_sendCommand.SendGetAvrg_Last_Data, m_sendCommand.SendGetMax_Last_Data,
-                    m_sendCommand.SendGetMin_Last_Data, m_sendCommand.SendGetAbsMax_Last_Data, m_sendCommand.SendGetAbsMin_Last_Data };
-                reads[comboBoxViewMode.SelectedIndex]();
+                m_reads[comboBoxViewMode.SelectedIndex]();
             }
             catch (Exception ex)
             {
