@@ -79,9 +79,9 @@ public class MainTests
             Ui.Find(control, "textBoxCount").Text = "2";
             Ui.Click(control, "buttonStart");
             Assert.Equal("2", Ui.Text(control, "textBoxCount"));
-            Ui.Monitor(form);
+            var monitor = Ui.Monitor(form);
             Ui.Pump(500);
-            ((UserControlMonitor)Ui.Find(form, "userControlMonitor")).ViewMode = "avrg_last";
+            monitor.ViewMode = "avrg_last";
             Assert.True(Ui.Shows(form, 0.015, 0.030, 0.045, 0.060));
 
             Ui.Find(control, "textBoxCount").Text = "";
@@ -90,7 +90,7 @@ public class MainTests
             Link.Jig(0);
             Ui.Pump(500);
             Ui.Click(control, "buttonStop");
-            ((UserControlMonitor)Ui.Find(form, "userControlMonitor")).ViewMode = "max_last";
+            monitor.ViewMode = "max_last";
             Assert.True(Ui.Shows(form, 10.165, 10.33, 10.495, 10.66));
             Assert.Empty(Ui.Messages);
         }
