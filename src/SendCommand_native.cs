@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -33,8 +34,6 @@ namespace AnalogScope
                     if (i++ == 0) { }
                     else { @params.Append(','); }
 
-                    // Uses the current culture; in a culture with ',' as decimal mark the floats
-                    // in SendData and RpryVendOffset would split into extra tokens.
                     @params.Append(val.ToString());
                 }
 
@@ -58,7 +57,7 @@ namespace AnalogScope
 
                     // "G8" keeps about 8 significant digits, so 0.123456789f is sent as
                     // 0.12345679.
-                    @params.Append(val.ToString("G8"));
+                    @params.Append(val.ToString("G8", CultureInfo.InvariantCulture));
                 }
                 cmd.@params = @params.ToString();
             }
@@ -78,7 +77,7 @@ namespace AnalogScope
                     if (i++ == 0) { }
                     else { @params.Append(','); }
 
-                    @params.Append(val.ToString("G8"));
+                    @params.Append(val.ToString("G8", CultureInfo.InvariantCulture));
                 }
                 cmd.@params = @params.ToString();
             }
@@ -106,7 +105,7 @@ namespace AnalogScope
                     // A float converted to float? is never null, so every slot is written.
                     if (val != null)
                     {
-                        @params.Append(val.Value.ToString("G8"));
+                        @params.Append(val.Value.ToString("G8", CultureInfo.InvariantCulture));
                     }
                 }
 
@@ -130,7 +129,7 @@ namespace AnalogScope
 
                     if (val != null)
                     {
-                        @params.Append(val.Value.ToString("G8"));
+                        @params.Append(val.Value.ToString("G8", CultureInfo.InvariantCulture));
                     }
                 }
                 cmd.@params = @params.ToString();
@@ -294,7 +293,7 @@ namespace AnalogScope
                 if (i++ == 0) { }
                 else { @params.Append(','); }
 
-                @params.Append(val.ToString());
+                @params.Append(val.ToString(CultureInfo.InvariantCulture));
             }
             cmd.@params = @params.ToString();
             Send(cmd);
@@ -311,7 +310,7 @@ namespace AnalogScope
                 if (i++ == 0) { }
                 else { @params.Append(','); }
 
-                @params.Append(val.ToString());
+                @params.Append(val.ToString(CultureInfo.InvariantCulture));
             }
             cmd.@params = @params.ToString();
             Send(cmd);
