@@ -198,7 +198,7 @@ namespace AnalogScope {
                             temp[1] = (char)data;
                             temp[2] = '\0';
                             // Each pair of hex characters becomes one byte.
-                            listByte.Add(Convert.ToByte(temp.ToString(), 16));
+                            listByte.Add(Convert.ToByte(new string(temp, 0, 2), 16));
                             valid = true;
                         }
                     }
@@ -206,15 +206,13 @@ namespace AnalogScope {
                     // Consumes the '\n' after the '\r'.
                     data = m_DeviceSerialPort.ReceiveByte();
 
-                    byte[] buffer = new byte[255];
-
-                    //Function field
-                    m_DeviceSerialPort.Receive(buffer, 0, CommandModbus.RESPONSE_EXCEPTION_BYTE_LENGTH);
+                    // The whole frame, its LRC last, is already in listByte.
+                    byte[] buffer = listByte.ToArray();
 
                     // 送信/受信データの一致チェック処理
                     if (!m_CommandModbus.CheckResponseMessage(m_CommandData.QueryBuffer, buffer)) {
-                        // CRC照合
-                        bool crcCheckFlag = m_CommandModbus.CheckResponseMessageCRC(buffer, CommandModbus.RESPONSE_EXCEPTION_BYTE_LENGTH);
+                        // LRC照合
+                        bool crcCheckFlag = m_CommandModbus.CheckResponseMessageLRC(buffer, (uint)buffer.Length);
 
                         if (m_CommandData.ResponseEvent != null) {
                             if (crcCheckFlag) {
@@ -242,11 +240,8 @@ namespace AnalogScope {
                     byteCount = m_CommandModbus.GetDataByteCount(buffer);
                     receive_data.ByteCount = byteCount;
 
-                    // Data
-                    m_DeviceSerialPort.Receive(buffer, CommandModbus.RESPONSE_EXCEPTION_BYTE_LENGTH, byteCount);
-
-                    // CRC照合
-                    if (!m_CommandModbus.CheckResponseMessageCRC(buffer, CommandModbus.RESPONSE_EXCEPTION_BYTE_LENGTH + byteCount)) {
+                    // LRC照合
+                    if (!m_CommandModbus.CheckResponseMessageLRC(buffer, (uint)buffer.Length)) {
                         notifiResponse(receive_data, CommandModbus.RESPONSE_CODE.ERROR_CRC);
                         return;
                     }

@@ -250,6 +250,17 @@ namespace AnalogScope {
             return true;
         }
 
+        /// <summary>
+        /// LRCチェック (ASCII)
+        /// </summary>
+        /// <param name="buffer">受信バッファ</param>
+        /// <param name="length">受信データ長</param>
+        /// <returns>パケット異常判定</returns>
+        public bool CheckResponseMessageLRC(byte[] buffer, uint length) {
+            // The last byte is the LRC of all the bytes before it.
+            return modbusASCII_LRC(buffer, length - 1) == buffer[length - 1];
+        }
+
         public uint GetDataByteCount(byte[] buffer) {
             FUNCTION_CODE funcCode = (FUNCTION_CODE)buffer[1];
             // Write replies echo a 2-byte address and a 2-byte value, so 3 bytes are read here
