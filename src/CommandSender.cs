@@ -38,6 +38,7 @@ namespace AnalogScope {
             // This waits with no timeout, so the caller hangs if the polling thread was never
             // started.
             data_command.ResponseEvent.WaitOne();
+            data_command.ResponseEvent.Close();
 
             return data_command.Response;
         }
@@ -63,6 +64,7 @@ namespace AnalogScope {
 
             m_CommController.RequestCommand(data_command);
             data_command.ResponseEvent.WaitOne();
+            data_command.ResponseEvent.Close();
             // ResponseBuffer holds only the data bytes and is null when the reply failed.
             data = data_command.ResponseBuffer;
 
@@ -90,6 +92,7 @@ namespace AnalogScope {
 			
 			m_CommController.RequestCommand(data_command);
 			data_command.ResponseEvent.WaitOne();
+			data_command.ResponseEvent.Close();
 			data = data_command.ResponseBuffer;
 			
 			return data_command.Response;
@@ -111,6 +114,7 @@ namespace AnalogScope {
 
             m_CommController.RequestCommand(data_command);
             data_command.ResponseEvent.WaitOne();
+            data_command.ResponseEvent.Close();
 
             return data_command.Response;
         }
