@@ -1,6 +1,9 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using AnalogScope;
 using Xunit;
 
@@ -75,8 +78,23 @@ public class ProtocolTests
                 native.SendThrough(true);
                 native.SendInterval("h", 500, "m");
                 native.SendSaveUser();
+                // Numbers go out with a '.' whatever the culture's decimal mark.
+                var culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    native.SendVendVGain(new[] { 1.5f, 1, 1, 1 });
+                    native.SendUserOffset(new[] { 0.25f, 0, 0, 0 });
+                    native.SendData(new[] { 10.5f, 0, 0, 0 });
+                    native.RpryVendOffset(new[] { 0.5f, 0, 0, 0 });
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
 
-                const string expected = "#vend_offset,1,-2,3,4\r#vend_through,1\r#interval,h500m\r#save\r";
+                const string expected = "#vend_offset,1,-2,3,4\r#vend_through,1\r#interval,h500m\r#save\r"
+                    + "#vend_v_gain,1.5,1,1,1\r#offset,0.25,0,0,0\r,10.5,0,0,0\r$vend_offset,0.5,0,0,0\r";
                 var received = new StringBuilder();
                 while (received.Length < expected.Length)
                 {
@@ -87,6 +105,49 @@ public class ProtocolTests
             finally
             {
                 near.Close();
+                far.Close();
+            }
+        }
+    }
+
+    [Fact]
+    public void AnAsciiReplyIsTakenFromItsHexCharacters()
+    {
+        using (var link = new Link(unit: false))
+        {
+            var far = new CommPort();
+            far.Open(new CommPort.COMM_PORT_CONFIGURATION { PortName = link.Far, BaudRate = 9600, Parity = System.IO.Ports.Parity.None, DataBits = 8, StopBits = System.IO.Ports.StopBits.One });
+            var port = new DeviceSerialPort();
+            port.Open(link.Port, 9600);
+            var controller = new CommController(port, new List<byte> { 1 });
+            var sender = new CommandSender { CommController = controller };
+            CommController.ModbusASCII = true;
+            try
+            {
+                // The far end reads each 8-byte query and answers it in Modbus ASCII with its LRC:
+                // register 19 holds 1, then an exception reply (illegal data address).
+                var replies = Task.Run(() =>
+                {
+                    foreach (var reply in new[] { ":0103020001F9\r\n", ":0183027A\r\n" })
+                    {
+                        for (int i = 0; i < 8; i++)
+                        {
+                            far.ReceiveByte();
+                        }
+                        far.SendBlock(Encoding.ASCII.GetBytes(reply));
+                    }
+                });
+                byte[] data;
+                Assert.Equal(CommandModbus.RESPONSE_CODE.SUCCESS, sender.ReadHoldingRegisters(1, 19, 1, out data));
+                Assert.Equal(new byte[] { 0x00, 0x01 }, data);
+                Assert.Equal(CommandModbus.RESPONSE_CODE.ILLEGAL_DATA_ADDRESS, sender.ReadHoldingRegisters(1, 5000, 1, out data));
+                replies.Wait();
+            }
+            finally
+            {
+                CommController.ModbusASCII = false;
+                controller.Terminate();
+                port.Close();
                 far.Close();
             }
         }
