@@ -242,7 +242,7 @@ namespace AnalogScope {
 
                     // LRC照合
                     if (!m_CommandModbus.CheckResponseMessageLRC(buffer, (uint)buffer.Length)) {
-                        notifiResponse(receive_data, CommandModbus.RESPONSE_CODE.ERROR_CRC);
+                        notifyResponse(receive_data, CommandModbus.RESPONSE_CODE.ERROR_CRC);
                         return;
                     }
 
@@ -250,7 +250,7 @@ namespace AnalogScope {
                     // The byte count is copied starting at index 3, which skips address, function
                     // code and byte count.
                     Array.Copy(buffer, CommandModbus.RESPONSE_DATA_START_INDEX, m_CommandData.ResponseBuffer, 0, receive_data.ByteCount);
-                    notifiResponse(receive_data, CommandModbus.RESPONSE_CODE.SUCCESS);
+                    notifyResponse(receive_data, CommandModbus.RESPONSE_CODE.SUCCESS);
                 } else {
                     byte[] buffer = new byte[255];
 
@@ -292,13 +292,13 @@ namespace AnalogScope {
 
                     // CRC照合
                     if (!m_CommandModbus.CheckResponseMessageCRC(buffer, CommandModbus.RESPONSE_EXCEPTION_BYTE_LENGTH + byteCount)) {
-                        notifiResponse(receive_data, CommandModbus.RESPONSE_CODE.ERROR_CRC);
+                        notifyResponse(receive_data, CommandModbus.RESPONSE_CODE.ERROR_CRC);
                         return;
                     }
 
                     m_CommandData.ResponseBuffer = new byte[receive_data.ByteCount];
                     Array.Copy(buffer, CommandModbus.RESPONSE_DATA_START_INDEX, m_CommandData.ResponseBuffer, 0, receive_data.ByteCount);
-                    notifiResponse(receive_data, CommandModbus.RESPONSE_CODE.SUCCESS);
+                    notifyResponse(receive_data, CommandModbus.RESPONSE_CODE.SUCCESS);
                 }
             }
             catch (TimeoutException) {
@@ -314,7 +314,7 @@ namespace AnalogScope {
                 }
             }
             catch (Exception) {
-                notifiResponse(receive_data, CommandModbus.RESPONSE_CODE.EXCEPTION);
+                notifyResponse(receive_data, CommandModbus.RESPONSE_CODE.EXCEPTION);
             }
         }
 
@@ -322,7 +322,7 @@ namespace AnalogScope {
         /// If a caller is blocked on the event, the code goes on the command; otherwise it is
         /// queued with the receive data.
         /// </summary>
-        private void notifiResponse(ReceiveData data, CommandModbus.RESPONSE_CODE code) {
+        private void notifyResponse(ReceiveData data, CommandModbus.RESPONSE_CODE code) {
             //UIスレッドの場合、呼び出し元にResponseを通知する
             if (m_CommandData.ResponseEvent != null) {
                 //return code

@@ -74,7 +74,7 @@ namespace AnalogScope
                 }
                 m_port = port;
                 m_commandSender.CommController = new CommController(port, new List<byte> { address });
-                m_sendCommand.NodeAddressr = address;
+                m_sendCommand.NodeAddress = address;
                 buttonConnect.Text = "Disconnect";
             }
             catch (Exception ex)

@@ -28,7 +28,7 @@ namespace AnalogScope
         /// The setters must be called before any Send* method, because every method uses
         /// m_commandSender and most use m_receiveCommand.
         /// </summary>
-        public int NodeAddressr { set => m_nodeAddress = value; }
+        public int NodeAddress { set => m_nodeAddress = value; }
         public ReceiveCommand ReceiveCommand { set => m_receiveCommand = value;}
         public CommandSender CommandSender { set => m_commandSender = value;}
 

@@ -298,7 +298,7 @@ namespace AnalogScope
             cmd.@params = @params.ToString();
             Send(cmd);
         }
-        public void RpryVendOffset(float[] values)
+        public void ReplyVendOffset(float[] values)
         {
             var cmd = new MsgCommand();
             cmd.cmd = "$vend_offset";

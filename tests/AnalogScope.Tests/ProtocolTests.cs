@@ -86,7 +86,7 @@ public class ProtocolTests
                     native.SendVendVGain(new[] { 1.5f, 1, 1, 1 });
                     native.SendUserOffset(new[] { 0.25f, 0, 0, 0 });
                     native.SendData(new[] { 10.5f, 0, 0, 0 });
-                    native.RpryVendOffset(new[] { 0.5f, 0, 0, 0 });
+                    native.ReplyVendOffset(new[] { 0.5f, 0, 0, 0 });
                 }
                 finally
                 {
