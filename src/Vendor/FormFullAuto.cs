@@ -40,7 +40,7 @@ namespace AnalogScope.Vendor
         private System.ComponentModel.IContainer components = null;
         private Button buttonClose;
         private Button buttonStart;
-        private Button buttonCalcel;
+        private Button buttonCancel;
         private TextBox textBoxStatus;
         private Button buttonOK;
         private Button buttonCommPort;
@@ -130,7 +130,7 @@ namespace AnalogScope.Vendor
             }
         }
 
-        private void buttonCalcel_Click(object sender, EventArgs e)
+        private void buttonCancel_Click(object sender, EventArgs e)
         {
             try
             {
@@ -330,7 +330,7 @@ namespace AnalogScope.Vendor
         {
             this.buttonClose = new System.Windows.Forms.Button();
             this.buttonStart = new System.Windows.Forms.Button();
-            this.buttonCalcel = new System.Windows.Forms.Button();
+            this.buttonCancel = new System.Windows.Forms.Button();
             this.textBoxStatus = new System.Windows.Forms.TextBox();
             this.buttonOK = new System.Windows.Forms.Button();
             this.buttonCommPort = new System.Windows.Forms.Button();
@@ -359,15 +359,15 @@ namespace AnalogScope.Vendor
             this.buttonStart.UseVisualStyleBackColor = true;
             this.buttonStart.Click += new System.EventHandler(this.buttonStart_Click);
             // 
-            // buttonCalcel
+            // buttonCancel
             // 
-            this.buttonCalcel.Location = new System.Drawing.Point(13, 42);
-            this.buttonCalcel.Name = "buttonCalcel";
-            this.buttonCalcel.Size = new System.Drawing.Size(309, 23);
-            this.buttonCalcel.TabIndex = 1;
-            this.buttonCalcel.Text = "キャンセル (&C)";
-            this.buttonCalcel.UseVisualStyleBackColor = true;
-            this.buttonCalcel.Click += new System.EventHandler(this.buttonCalcel_Click);
+            this.buttonCancel.Location = new System.Drawing.Point(13, 42);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(309, 23);
+            this.buttonCancel.TabIndex = 1;
+            this.buttonCancel.Text = "キャンセル (&C)";
+            this.buttonCancel.UseVisualStyleBackColor = true;
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
             // textBoxStatus
             // 
@@ -429,7 +429,7 @@ namespace AnalogScope.Vendor
             this.Controls.Add(this.textBoxFtdi);
             this.Controls.Add(this.textBoxStatus);
             this.Controls.Add(this.buttonOK);
-            this.Controls.Add(this.buttonCalcel);
+            this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonStart);
             this.Controls.Add(this.buttonClose);
             this.Name = "FormFullAuto";

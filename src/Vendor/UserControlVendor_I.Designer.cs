@@ -25,7 +25,7 @@ namespace AnalogScope.Vendor
             this.buttonAutoIGain_0 = new System.Windows.Forms.Button();
             this.label8 = new System.Windows.Forms.Label();
             this.textBoxRefmA_0 = new System.Windows.Forms.TextBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonSetIGain = new System.Windows.Forms.Button();
             this.buttonGetIGain = new System.Windows.Forms.Button();
             this.label7 = new System.Windows.Forms.Label();
             this.textBoxIGain_0 = new System.Windows.Forms.TextBox();
@@ -60,7 +60,7 @@ namespace AnalogScope.Vendor
             this.tableLayoutPanel1.Controls.Add(this.buttonAutoIGain_0, 1, 4);
             this.tableLayoutPanel1.Controls.Add(this.label8, 0, 3);
             this.tableLayoutPanel1.Controls.Add(this.textBoxRefmA_0, 1, 3);
-            this.tableLayoutPanel1.Controls.Add(this.button1, 6, 1);
+            this.tableLayoutPanel1.Controls.Add(this.buttonSetIGain, 6, 1);
             this.tableLayoutPanel1.Controls.Add(this.buttonGetIGain, 5, 1);
             this.tableLayoutPanel1.Controls.Add(this.label7, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.textBoxIGain_0, 1, 1);
@@ -167,16 +167,16 @@ namespace AnalogScope.Vendor
             this.textBoxRefmA_0.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.textBoxRefmA_0.TextChanged += new System.EventHandler(this.textBoxRefmA_0_TextChanged);
             // 
-            // button1
+            // buttonSetIGain
             // 
-            this.button1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button1.Location = new System.Drawing.Point(468, 15);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(65, 23);
-            this.button1.TabIndex = 24;
-            this.button1.Text = "Set";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.buttonSetIGain_Click);
+            this.buttonSetIGain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonSetIGain.Location = new System.Drawing.Point(468, 15);
+            this.buttonSetIGain.Name = "buttonSetIGain";
+            this.buttonSetIGain.Size = new System.Drawing.Size(65, 23);
+            this.buttonSetIGain.TabIndex = 24;
+            this.buttonSetIGain.Text = "Set";
+            this.buttonSetIGain.UseVisualStyleBackColor = true;
+            this.buttonSetIGain.Click += new System.EventHandler(this.buttonSetIGain_Click);
             // 
             // buttonGetIGain
             // 
@@ -333,7 +333,7 @@ namespace AnalogScope.Vendor
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Button buttonSave;
         private System.Windows.Forms.CheckBox checkBoxSaveOk;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button buttonSetIGain;
         private System.Windows.Forms.Button buttonGetIGain;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.TextBox textBoxIGain_0;

@@ -65,7 +65,7 @@ public class VendorTests
             Ui.Click(vendorI, "buttonAutoIGain_All");
             Assert.True(Ui.Shows(form, 20, 20, 20, 20));
             Ui.Set(vendorI, "textBoxIGain_", "1", "1", "1", "1");
-            Ui.Click(vendorI, "button1");
+            Ui.Click(vendorI, "buttonSetIGain");
             Assert.True(Ui.Shows(form, 20.315, 20.63, 20.945, 21.26));
 
             Ui.Click(vendorI, "buttonSave");
@@ -132,7 +132,7 @@ public class VendorTests
         {
             var form = Ui.Open(link);
             var fullAuto = OpenFullAuto(form);
-            Ui.Click(fullAuto, "buttonCalcel");
+            Ui.Click(fullAuto, "buttonCancel");
             Assert.True(Ui.Until(() => Ui.Find(fullAuto, "buttonStart").Enabled));
             Assert.Equal(Color.Red, Ui.Find(fullAuto, "textBoxStatus").ForeColor);
             Assert.False(((CheckBox)Ui.Find(form, "checkBoxDipsw")).Checked);
