@@ -81,7 +81,7 @@ namespace AnalogScope {
             //アドレス
             buffer[0] = (byte)address;
             //ファンクションコード
-            buffer[1] = 16; //Write Multiple Registers
+            buffer[1] = (byte)FUNCTION_CODE.WRITE_MULTIPLE_REGISTERS;
 
             //対象アドレス
             byte[] bytes = BitConverter.GetBytes((ushort)offset);
@@ -140,7 +140,7 @@ namespace AnalogScope {
             //アドレス
             buffer[0] = (byte)address;
             //ファンクションコード
-            buffer[1] = 3; //Read Holding Registers
+            buffer[1] = (byte)FUNCTION_CODE.READ_HOLDING_REGISTERS;
 
             //対象アドレス
             byte[] bytes = BitConverter.GetBytes((ushort)offset);
@@ -169,7 +169,7 @@ namespace AnalogScope {
             //アドレス
             buffer[0] = (byte)address;
             //ファンクションコード
-            buffer[1] = 4; //Read Input Registers
+            buffer[1] = (byte)FUNCTION_CODE.READ_INPUT_REGISTERS;
 
             //対象アドレス
             byte[] bytes = BitConverter.GetBytes((ushort)offset);
@@ -195,7 +195,7 @@ namespace AnalogScope {
             //アドレス
             buffer[0] = (byte)address;
             //ファンクションコード
-            buffer[1] = 5; //Force Single Coil
+            buffer[1] = (byte)FUNCTION_CODE.WRITE_SINGLE_COIL;
 
             //対象アドレス
             byte[] bytes = BitConverter.GetBytes((ushort)offset);
@@ -224,7 +224,7 @@ namespace AnalogScope {
         public bool CheckResponseMessage(byte[] query, byte[] buffer) {
             // A slave that rejects a request sets the high bit of the function code, so a mismatch
             // here marks an exception reply.
-            if (query[1] != buffer[1]) {
+            if (query[RESPONSE_FUNCTION_CODE_INDEX] != buffer[RESPONSE_FUNCTION_CODE_INDEX]) {
                 return false;
             }
 
@@ -262,7 +262,7 @@ namespace AnalogScope {
         }
 
         public uint GetDataByteCount(byte[] buffer) {
-            FUNCTION_CODE funcCode = (FUNCTION_CODE)buffer[1];
+            FUNCTION_CODE funcCode = (FUNCTION_CODE)buffer[RESPONSE_FUNCTION_CODE_INDEX];
             // Write replies echo a 2-byte address and a 2-byte value, so 3 bytes are read here
             // after the 5-byte header. Together that is 8 bytes, which is a full echo including
             // its CRC.
@@ -272,11 +272,11 @@ namespace AnalogScope {
                 return 3;
             }
             // For read replies, byte 2 gives the data byte count; 2 registers give 4.
-            return Convert.ToUInt32(buffer[2]);
+            return buffer[RESPONSE_DATABYTE_LENGTH_INDEX];
         }
 
         public RESPONSE_CODE GetExceptionCode(byte[] buffer) {
-            return ((RESPONSE_CODE)buffer[(int)RESPONSE_EXCEPTION_CODE_INDEX]);
+            return (RESPONSE_CODE)buffer[RESPONSE_EXCEPTION_CODE_INDEX];
         }
         //--------------------------------------------------------------------------------------------
         //|	CRC-16（リダンダンシ・チェック）算出 (RTU)
@@ -315,7 +315,7 @@ namespace AnalogScope {
             int llrc = 0;
 
             for (int i = 0; i < length; i++) {
-                llrc += (int)buffer[i];
+                llrc += buffer[i];
             }
 
             // Two's complement of the byte sum: a sum of 0x13 gives an LRC of 0xED, so all bytes
