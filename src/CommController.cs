@@ -60,8 +60,7 @@ namespace AnalogScope {
 
             // With no node addresses no thread starts, and queued commands are never sent.
             if (listNodeAddress.Count > 0) {
-                ThreadStart ith = new ThreadStart(pollingControl);
-                m_Thread = new Thread(ith);
+                m_Thread = new Thread(pollingControl);
                 m_Thread.Priority = ThreadPriority.AboveNormal;
                 m_Thread.Start();
             }
@@ -129,8 +128,7 @@ namespace AnalogScope {
                     // Replaced with the dequeued command when one exists; if the queue is empty,
                     // the loop keeps spinning without a sleep.
                     m_CommandData = new CommandData();
-                    bool bRet = sendRequestCommand();
-                    if (bRet) {
+                    if (sendRequestCommand()) {
                         //指定したデバイスにポーリング
                         receiveResponse();
                         Thread.Sleep(m_MinimumDelaytime);
@@ -236,8 +234,7 @@ namespace AnalogScope {
                         return;
                     }
                     
-                    uint byteCount = 0;
-                    byteCount = m_CommandModbus.GetDataByteCount(buffer);
+                    uint byteCount = m_CommandModbus.GetDataByteCount(buffer);
                     receive_data.ByteCount = byteCount;
 
                     // LRC照合
@@ -283,8 +280,7 @@ namespace AnalogScope {
                         return;
                     }
                     
-                    uint byteCount = 0;
-                    byteCount = m_CommandModbus.GetDataByteCount(buffer);
+                    uint byteCount = m_CommandModbus.GetDataByteCount(buffer);
                     receive_data.ByteCount = byteCount;
 
                     // Data

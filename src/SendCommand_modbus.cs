@@ -525,7 +525,7 @@ namespace AnalogScope
             // Register 2 + ch * 2 lets a caller write from channel ch onward. For example, ch = 1
             // starts at register 4. The read-back always returns all four channels from register
             // 2.
-            if (!SetHoldingRegisters(2 + (int)(ch * 2), nof, values))
+            if (!SetHoldingRegisters(2 + ch * 2, nof, values))
             {
                 return;
             }
@@ -539,7 +539,7 @@ namespace AnalogScope
         {
             // Same layout as the user offset, but starting at register 10. Channel ch starts at 10
             // + ch * 2.
-            if (!SetHoldingRegisters(10 + (int)(ch * 2), nof, values))
+            if (!SetHoldingRegisters(10 + ch * 2, nof, values))
             {
                 return;
             }
@@ -685,7 +685,7 @@ namespace AnalogScope
                 }
                 else
                 {            //h
-                    values1[0] /= (25);
+                    values1[0] /= 25;
                 }
             }
 
@@ -708,7 +708,7 @@ namespace AnalogScope
                 }
                 else
                 {            //h
-                    cmd0.tokens[0] = string.Format("h{0}m", values1[0] * (int)(25));
+                    cmd0.tokens[0] = string.Format("h{0}m", values1[0] * 25);
                 }
                 m_receiveCommand.RiseReceivedInterval(cmd0);
             }
@@ -754,9 +754,8 @@ namespace AnalogScope
         }
         public void SendStop()
         {
-            MsgCommand cmd = new MsgCommand();
             // Coil 1 stops the run. No event is raised, and the result is not checked.
-            CommandModbus.RESPONSE_CODE result = m_commandSender.WriteSingleCoil(m_nodeAddress, 1, true);
+            m_commandSender.WriteSingleCoil(m_nodeAddress, 1, true);
         }
         public void SendBitrate(int? bitrate = null)     //Baudrate[bps]/100：100でハイスピード100Kbps、96で9600bpsになる
         {
@@ -812,7 +811,7 @@ namespace AnalogScope
         public void SendReset()
         {
             // Coil 7 resets the measurement. No event is raised.
-            CommandModbus.RESPONSE_CODE result = m_commandSender.WriteSingleCoil(m_nodeAddress, 7, true);
+            m_commandSender.WriteSingleCoil(m_nodeAddress, 7, true);
         }
 
         private bool SendGetData(int adrs_offset)

@@ -228,7 +228,6 @@ namespace AnalogScope
             var cmd = new MsgCommand();
             cmd.cmd = "#start";
 
-            var @params = new StringBuilder();
             if (count != null)
             {
                 // A count of -1 is what the panel sends for free run.
@@ -250,7 +249,6 @@ namespace AnalogScope
             var cmd = new MsgCommand();
             cmd.cmd = "#bitrate";
 
-            var @params = new StringBuilder();
             if (bitrate != null)
             {
                 cmd.@params = bitrate.Value.ToString();

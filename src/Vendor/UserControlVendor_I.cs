@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -87,7 +86,7 @@ namespace AnalogScope.Vendor
                 // user's text in place.
                 textBoxIGain_0.Text = textBoxIGain_1.Text = textBoxIGain_2.Text = textBoxIGain_3.Text = "";
 
-                m_sendCommand.SendVendIGain(list.ToArray());
+                m_sendCommand.SendVendIGain(list);
             }
             catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
@@ -166,7 +165,7 @@ namespace AnalogScope.Vendor
 
                 textBoxIGain_0.Text = textBoxIGain_1.Text = textBoxIGain_2.Text = textBoxIGain_3.Text = "";
 
-                m_sendCommand.SendVendIGain(list.ToArray());
+                m_sendCommand.SendVendIGain(list);
             }
             catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
