@@ -231,28 +231,28 @@ namespace AnalogScope
                 int offset2 = 0;
                 foreach (int tmp in values)
                 {
-                    if ((offset2 + FLOAT_BYTES) > (recvData.Length))
+                    if ((offset2 + INT32_BYTES) > (recvData.Length))
                         break;
-                    Array.Copy(BitConverter.GetBytes(tmp), 0, recvData, offset2, FLOAT_BYTES);
+                    Array.Copy(BitConverter.GetBytes(tmp), 0, recvData, offset2, INT32_BYTES);
                     if (Globals.Endian == Endian.BigEndian)
                     {
                         if (Globals.ByteOrder == ByteOrder.Byte)
                         {     //ワードスワップ&バイトスワップ
-                            SwapWordByte(recvData, offset2, FLOAT_BYTES);
+                            SwapWordByte(recvData, offset2, INT32_BYTES);
                         }
                         else
                         {                                            //ワードスワップ
-                            SwapWord(recvData, offset2, FLOAT_BYTES);
+                            SwapWord(recvData, offset2, INT32_BYTES);
                         }
                     }
                     else
                     {
                         if (Globals.ByteOrder == ByteOrder.Byte)
                         {                     //バイトスワップ
-                            SwapByte(recvData, offset2, FLOAT_BYTES);
+                            SwapByte(recvData, offset2, INT32_BYTES);
                         }
                     }
-                    offset2 += FLOAT_BYTES;
+                    offset2 += INT32_BYTES;
                 }
                 // A failed write skips the read, so no event is raised with stale values.
                 if (m_commandSender.WriteMultipleRegisters(m_nodeAddress, offset, (nof * REGISTER_BYTES), recvData) != CommandModbus.RESPONSE_CODE.SUCCESS)
@@ -277,28 +277,28 @@ namespace AnalogScope
                 offset3 = 0;
                 for (int i = 0; i < nof; i++)
                 {
-                    if ((offset3 + FLOAT_BYTES) > (recvData.Length))
+                    if ((offset3 + INT32_BYTES) > (recvData.Length))
                         break;
                     if (Globals.Endian == Endian.BigEndian)
                     {
                         if (Globals.ByteOrder == ByteOrder.Byte)
                         {     //ワードスワップ&バイトスワップ
-                            SwapWordByte(recvData, offset3, FLOAT_BYTES);
+                            SwapWordByte(recvData, offset3, INT32_BYTES);
                         }
                         else
                         {                                            //ワードスワップ
-                            SwapWord(recvData, offset3, FLOAT_BYTES);
+                            SwapWord(recvData, offset3, INT32_BYTES);
                         }
                     }
                     else
                     {
                         if (Globals.ByteOrder == ByteOrder.Byte)
                         {                     //バイトスワップ
-                            SwapByte(recvData, offset3, FLOAT_BYTES);
+                            SwapByte(recvData, offset3, INT32_BYTES);
                         }
                     }
                     retVal.tokens[i] = BitConverter.ToInt32(recvData, offset3).ToString();
-                    offset3 += FLOAT_BYTES;
+                    offset3 += INT32_BYTES;
                 }
             }
             return retVal;
